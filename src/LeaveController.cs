@@ -17,10 +17,7 @@ public class LeaveController : MonoBehaviour
         
     }
 
-    /// <summary>
-    /// This is a 3D physics callback, so 2D colliders never trigger it.
-    /// </summary>
-    void OnCollisionEnter(Collision collision)
+    void OnCollisionEnter2D(Collision2D collision)
     {
         if (collision.gameObject.tag == "Leave")
         {

@@ -34,3 +34,15 @@ public class SpinnerElementContainer
     public GameObject  itemImageContainer;
     public Image ItemImage;
 }
+
+public enum SpinnerItemType
+{
+    None,
+    Currency
+}
+
+public enum SpinnerPartitionType
+{
+    Color,
+    Sprite
+}

@@ -1,0 +1,80 @@
+// Stands in for Unity's engine (UnityEngine): 2D boxes, their bodies, the camera and raycasts. Nothing
+// moves by gravity or velocity; Host sends the trigger and collision messages.
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class Collider2D : Behaviour
+    {
+        public bool isTrigger { get; set; }
+    }
+
+    /// <summary>A box at its world position plus offset, of its size.</summary>
+    public class BoxCollider2D : Collider2D
+    {
+        public Vector2 size { get; set; } = new Vector2(1, 1);
+
+        public Vector2 offset { get; set; }
+
+        internal Vector2 center { get { return (Vector2)transform.position + offset; } }
+
+        internal bool Holds(Vector2 point)
+        {
+            return System.Math.Abs(point.x - center.x) <= size.x / 2 && System.Math.Abs(point.y - center.y) <= size.y / 2;
+        }
+
+        internal bool Overlaps(BoxCollider2D box)
+        {
+            return System.Math.Abs(center.x - box.center.x) < (size.x + box.size.x) / 2
+                && System.Math.Abs(center.y - box.center.y) < (size.y + box.size.y) / 2;
+        }
+    }
+
+    public class Rigidbody2D : Component
+    {
+        public bool simulated { get; set; } = true;
+
+        public float gravityScale { get; set; } = 1;
+
+        public Vector2 velocity { get; set; }
+    }
+
+    public class Collision2D
+    {
+        internal Collision2D(Collider2D other) { gameObject = other.gameObject; }
+
+        public GameObject gameObject { get; }
+
+        public Transform transform { get { return gameObject.transform; } }
+    }
+
+    public struct RaycastHit2D
+    {
+        public Transform transform;
+    }
+
+    public struct Ray
+    {
+        public Vector3 origin;
+    }
+
+    public static class Physics2D
+    {
+        /// <summary>The colliders whose box holds the origin, topmost (drawn last) first.</summary>
+        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance)
+        {
+            return Host.Colliders().Where(c => c.Holds(origin)).Reverse()
+                .Select(c => new RaycastHit2D { transform = c.transform }).ToArray();
+        }
+    }
+
+    /// <summary>Maps screen to world one to one.</summary>
+    public class Camera
+    {
+        public static Camera main { get; } = new Camera();
+
+        public Vector3 ScreenToWorldPoint(Vector3 position) { return position; }
+
+        public Ray ScreenPointToRay(Vector3 position) { return new Ray { origin = position }; }
+    }
+}
