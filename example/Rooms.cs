@@ -1,6 +1,6 @@
 // The host's part: the seven rooms, each built from its own script with the scenery, items and
-// names that its jobs touch. Targets lie in a row at y -4, items in a row at y 5, and the characters
-// stand between them.
+// names that its jobs touch. Targets lie in a row at y -6, items in a row at y 5, and the characters
+// stand between them; the selector's rows come up on the left.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -48,7 +48,9 @@ public static partial class Scenes
         kitchen.WaterFromTap = Add<Image>(Obj("WaterFromTap", room));
         Sound(kitchen.WaterFromTap.gameObject);
         kitchen.BreadSlicePrefabs = Prefab("BreadSlice");
-        kitchen.frigItemsContainer = Obj("Fridge", room, -12, -9).transform;
+        Add<Rigidbody2D>(kitchen.BreadSlicePrefabs);
+        Box(kitchen.BreadSlicePrefabs);
+        kitchen.frigItemsContainer = Obj("Fridge", room, -12, -11).transform;
         Off(Item("Yogurt", 0, "PickAbleItems", kitchen.frigItemsContainer.gameObject).GetComponent<BoxCollider2D>());
         Add<FrigItemColliderController>(Target("FridgeShelf", room, -9)).TempParent = kitchen.frigItemsContainer;
         Target("Chair", room, -6, "Chair");
@@ -167,8 +169,8 @@ public static partial class Scenes
         }).ToArray();
         var shelves = Obj("Shelves", room);
         var cabinets = Obj("Cabinets", shelves);
-        Item("Teddy", 3, "Untagged", Obj("LeftCabinet", cabinets, 0, -9));
-        Item("Blocks", 6, "Untagged", Obj("RightCabinet", cabinets, 0, -9));
+        Item("Teddy", 3, "Untagged", Obj("LeftCabinet", cabinets, 0, -11));
+        Item("Blocks", 6, "Untagged", Obj("RightCabinet", cabinets, 0, -11));
         bedroom.ItemParent = shelves.transform;
         Fill(bedroom);
         Hide(bedroom.DoorOpen, bedroom.leftOpen, bedroom.RightOpen);

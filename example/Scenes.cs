@@ -146,7 +146,7 @@ public static partial class Scenes
 
     static GameObject Row(string name, ChacterPopupController selector, float y)
     {
-        var row = Obj(name, selector.gameObject, 22, y);
+        var row = Obj(name, selector.gameObject, -22, y);
         Box(Obj(name + "Area", row, 2, 0, "CharacterPanel"), true, 8);
         return row;
     }
@@ -238,7 +238,7 @@ public static partial class Scenes
     /// <summary>A box to drop things on, left out of the drag by its tag.</summary>
     static GameObject Target(string name, GameObject parent, float x, string tag = "surface")
     {
-        var go = Obj(name, parent, x, -4, tag);
+        var go = Obj(name, parent, x, -6, tag);
         Box(go, true);
         return go;
     }

@@ -13,11 +13,11 @@ namespace UnityEngine
     {
         internal readonly Vector2 size;
 
-        /// <summary>A blank sprite of the given pixel size.</summary>
-        public Sprite(string name, float width = 100, float height = 100)
+        /// <summary>A blank sprite, 100 pixels square.</summary>
+        public Sprite(string name)
         {
             this.name = name;
-            size = new Vector2(width, height);
+            size = new Vector2(100, 100);
         }
     }
 

@@ -29,8 +29,6 @@ namespace UnityEngine
 
         static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
 
-        public override string ToString() { return name; }
-
         /// <summary>Destroys the object at the end of the frame.</summary>
         public static void Destroy(Object obj)
         {
@@ -221,7 +219,7 @@ namespace UnityEngine
 
         public Transform transform { get { return gameObject.transform; } }
 
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+        public string tag { get { return gameObject.tag; } }
 
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 

@@ -9,14 +9,12 @@ namespace UnityEngine
         public bool isTrigger { get; set; }
     }
 
-    /// <summary>A box at its world position plus offset, of its size.</summary>
+    /// <summary>A box at its world position, of its size.</summary>
     public class BoxCollider2D : Collider2D
     {
         public Vector2 size { get; set; } = new Vector2(1, 1);
 
-        public Vector2 offset { get; set; }
-
-        internal Vector2 center { get { return (Vector2)transform.position + offset; } }
+        internal Vector2 center { get { return transform.position; } }
 
         internal bool Holds(Vector2 point)
         {

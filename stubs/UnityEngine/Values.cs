@@ -18,8 +18,6 @@ namespace UnityEngine
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-
-        public override string ToString() { return ((Vector3)this).ToString(); }
     }
 
     public struct Vector3
@@ -90,9 +88,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random generator = new System.Random();
-
-        public static void InitState(int seed) { generator = new System.Random(seed); }
+        static readonly System.Random generator = new System.Random();
 
         /// <summary>Leaves the upper bound out.</summary>
         public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
