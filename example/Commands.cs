@@ -9,21 +9,21 @@ using UnityEngine.UI;
 
 public static class Commands
 {
-    public const string Usage = "commands: tap OBJECT [TARGET.]METHOD [ARG...] | send OBJECT METHOD [ARG...] | drag OBJECT ONTO | key Escape | wait SECONDS | show OBJECT";
+    const string Usage = "commands: tap OBJECT [TARGET.]METHOD [ARG...] | send OBJECT METHOD [ARG...] | drag OBJECT ONTO | key Escape | wait SECONDS | show OBJECT";
 
     /// <summary>Runs one command, at least one frame of it; returns what it answers, if anything.</summary>
     public static string Run(string line)
     {
         List<string> words = Words(line);
         string command = words.Count == 0 ? "" : words[0];
-        if (command == "key" && words.Count == 2)
+        if (command == "key" && words.Count == 2 && Enum.TryParse(words[1], out KeyCode key))
         {
-            Host.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+            Host.PressKey(key);
             return null;
         }
-        if (command == "wait" && words.Count == 2)
+        if (command == "wait" && words.Count == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
         {
-            Host.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+            Host.Run(seconds);
             return null;
         }
         if (!new[] { "tap", "send", "drag", "show" }.Contains(command) || words.Count < (command == "show" ? 2 : 3)) return Usage;
@@ -87,7 +87,7 @@ public static class Commands
     /// <summary>Pointer down on the object, moved onto the other over some frames, held there, released.</summary>
     static void Drag(GameObject item, GameObject onto)
     {
-        Vector2 from = Point(item), to = Point(onto);
+        Vector2 from = item.transform.position, to = onto.transform.position;
         Host.MovePointer(from);
         Host.Press();
         Host.Run(0.04f);
@@ -101,14 +101,8 @@ public static class Commands
         Host.Run(0.04f);
     }
 
-    static Vector2 Point(GameObject go)
-    {
-        BoxCollider2D box = go.GetComponent<BoxCollider2D>();
-        return box == null ? (Vector2)go.transform.position : box.center;
-    }
-
     /// <summary>One line: active or not, world position, parent, and each component's state.</summary>
-    public static string Show(GameObject go)
+    static string Show(GameObject go)
     {
         var parts = new List<string>
         {

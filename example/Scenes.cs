@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using I2.MiniGames;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -102,9 +101,9 @@ public static partial class Scenes
     }
 
     /// <summary>
-    /// What every room has: its script, the HUD, the drag script with the items' parent, and the
-    /// character selector with its three rows and the new-character icon. Characters and items are
-    /// added by the room, and the items' parent is moved on top of the rest when it is done.
+    /// What every room has: its script, the HUD, the drag script with the items' parent, the
+    /// character selector with its three rows and the new-character icon, and the characters: two in
+    /// the room and one in the Baby row. The room adds its items and scenery.
     /// </summary>
     static T Room<T>(string name, bool diners = false) where T : MonoBehaviour
     {
@@ -125,7 +124,6 @@ public static partial class Scenes
         selector.ParentsPanel = Row("Parents", selector, -8.4f);
         selector.CharButtons = new[] { "BabyBtn", "AdultsBtn", "ParentsBtn" }.Select(b => Add<Button>(Obj(b, selector.gameObject))).ToArray();
         Off(selector.CharButtons);
-        Fill(selector);
         var newChar = Add<NewCharIcon>(Obj("NewCharIcon"));
         newChar.ChildPanel = selector.ChildPanel;
         Add<Button>(newChar.gameObject);
@@ -167,10 +165,7 @@ public static partial class Scenes
     /// <summary>A character of the rooms, standing: child 0 standing, child 1 sitting, then its face.</summary>
     static PlayerSittingController Character(string name, GameObject parent, float x, bool inPanel = false)
     {
-        var go = Obj(name, parent, x, 0);
-        Add<Rigidbody2D>(go);
-        Box(go, false, 1, 2);
-        Add<Animator>(go);
+        var go = Body(name, parent, x);
         Box(Obj("Stand", go, 0, -0.6f), false, 1, 0.8f);
         Box(Obj("Sit", go, 0, -0.6f), false, 1, 0.8f).gameObject.SetActive(false);
         var face = Obj("Face", go, 0, 0.6f, "Face");
@@ -191,10 +186,7 @@ public static partial class Scenes
     /// <summary>A character of the cafeteria, standing: child 0 standing, child 1 sitting.</summary>
     static PlayerController Diner(string name, GameObject parent, float x, bool inPanel = false)
     {
-        var go = Obj(name, parent, x, 0);
-        Add<Rigidbody2D>(go);
-        Box(go, false, 1, 2);
-        Add<Animator>(go);
+        var go = Body(name, parent, x);
         Obj("Stand", go);
         Hide(Obj("Sit", go));
         var diner = Add<PlayerController>(go);
@@ -205,6 +197,16 @@ public static partial class Scenes
         Off(diner.GlassesSit, diner.GlassesStand, diner.PickingPos, diner.SitPicker, diner.StandPicker);
         foreach (Transform anchor in diner.GlassesPositions) anchor.localPosition = new Vector3(0, 0.6f, 0);
         return diner;
+    }
+
+    /// <summary>A character's body, two units tall, with an animator.</summary>
+    static GameObject Body(string name, GameObject parent, float x)
+    {
+        var go = Obj(name, parent, x, 0);
+        Add<Rigidbody2D>(go);
+        Box(go, false, 1, 2);
+        Add<Animator>(go);
+        return go;
     }
 
     static GameObject Obj(string name, GameObject parent = null, float x = 0, float y = 0, string tag = "Untagged")

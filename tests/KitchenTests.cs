@@ -18,20 +18,13 @@ public class KitchenTests
     }
 
     [Fact]
-    public void CarpetsPlantsAndPicture_CycleTheirSprites()
+    public void CarpetsPlantsAndPicture_EachCycleTheirSpritesAndWrap()
     {
         Start("Kitchen");
-        Run("tap Kitchen CarpetClicked 1", "tap Kitchen CarpetClicked 1", "tap Kitchen CarpetClicked 2", "tap Kitchen PlantClicked 2", "tap Kitchen PicClicked");
+        Run("tap Kitchen CarpetClicked 1", "tap Kitchen CarpetClicked 1", "tap Kitchen PlantClicked 2");
         Assert.Equal("Carpets1", Get<Image>("Carpet").sprite.name);
-        Assert.Equal("Carpets0", Get<Image>("Carpet2").sprite.name);
+        Assert.Null(Get<Image>("Carpet2").sprite);
         Assert.Equal("Plants0", Get<Image>("Flower2").sprite.name);
-        Assert.Equal("_pics0", Get<Image>("Pic").sprite.name);
-    }
-
-    [Fact]
-    public void SpriteCycles_WrapToTheFirstAfterTheLast()
-    {
-        Start("Kitchen");
         for (int i = 0; i < 5; i++) Run("tap Kitchen CarpetClicked 2", "tap Kitchen PlantClicked 1", "tap Kitchen PicClicked");
         Assert.Equal("Carpets0", Get<Image>("Carpet2").sprite.name);
         Assert.Equal("Plants0", Get<Image>("Flower").sprite.name);

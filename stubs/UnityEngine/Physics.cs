@@ -14,17 +14,16 @@ namespace UnityEngine
     {
         public Vector2 size { get; set; } = new Vector2(1, 1);
 
-        internal Vector2 center { get { return transform.position; } }
-
         internal bool Holds(Vector2 point)
         {
-            return System.Math.Abs(point.x - center.x) <= size.x / 2 && System.Math.Abs(point.y - center.y) <= size.y / 2;
+            Vector2 at = transform.position;
+            return System.Math.Abs(point.x - at.x) <= size.x / 2 && System.Math.Abs(point.y - at.y) <= size.y / 2;
         }
 
         internal bool Overlaps(BoxCollider2D box)
         {
-            return System.Math.Abs(center.x - box.center.x) < (size.x + box.size.x) / 2
-                && System.Math.Abs(center.y - box.center.y) < (size.y + box.size.y) / 2;
+            Vector2 at = transform.position, other = box.transform.position;
+            return System.Math.Abs(at.x - other.x) < (size.x + box.size.x) / 2 && System.Math.Abs(at.y - other.y) < (size.y + box.size.y) / 2;
         }
     }
 
