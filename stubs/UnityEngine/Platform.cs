@@ -58,7 +58,11 @@ namespace UnityEngine
             }
         }
 
-        static void Save() { File.WriteAllLines(loadedPath, Values.Select(p => p.Key + "\t" + p.Value)); }
+        static void Save()
+        {
+            Dictionary<string, string> saved = Values;
+            File.WriteAllLines(loadedPath, saved.Select(p => p.Key + "\t" + p.Value));
+        }
 
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
 

@@ -28,9 +28,13 @@ namespace UnityEngine
         }
 
         /// <summary>Setting the parent keeps the world position.</summary>
-        public Transform parent { get { return parentValue; } set { Attach(value, true); } }
+        public Transform parent { get { return parentValue; } set { SetParent(value); } }
 
-        public void SetParent(Transform p) { Attach(p, true); }
+        public void SetParent(Transform p)
+        {
+            Attach(p, true);
+            Host.Awaken(gameObject);
+        }
 
         internal void Attach(Transform p, bool keepWorld)
         {
@@ -39,7 +43,6 @@ namespace UnityEngine
             parentValue = p;
             (p == null ? Host.roots : p.children).Add(this);
             if (keepWorld) position = world;
-            Host.Awaken(gameObject);
         }
 
         public int childCount { get { return children.Count; } }
