@@ -307,12 +307,8 @@ public static partial class Scenes
         if (type == typeof(AudioClip)) return new AudioClip(name);
         if (type == typeof(GameObject)) return Obj(name, at);
         if (type == typeof(Transform)) return Obj(name, at).transform;
-        if (typeof(Component).IsAssignableFrom(type))
-        {
-            Component part = Obj(name, at).AddComponent(type);
-            if (part is AudioSource source) source.clip = new AudioClip(name);
-            return part;
-        }
+        if (type == typeof(AudioSource)) return Sound(Obj(name, at));
+        if (typeof(Component).IsAssignableFrom(type)) return Obj(name, at).AddComponent(type);
         if (type.IsClass && type != typeof(string) && type.IsDefined(typeof(SerializableAttribute), false))
         {
             object o = Activator.CreateInstance(type);

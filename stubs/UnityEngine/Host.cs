@@ -122,9 +122,12 @@ namespace UnityEngine
             Physics();
             foreach (MonoBehaviour mb in Behaviours()) if (Ready(mb)) Call(mb, "Update");
             // The pointer is a finger: it is over an object only while it is down.
-            foreach (GameObject go in Colliders().Where(c => Input.pressed && c.Holds(Input.pointer)).Select(c => c.gameObject).Distinct().ToList())
+            if (Input.pressed)
             {
-                Send(go, "OnMouseOver");
+                foreach (GameObject go in Colliders().Where(c => c.Holds(Input.pointer)).Select(c => c.gameObject).Distinct().ToList())
+                {
+                    Send(go, "OnMouseOver");
+                }
             }
             foreach (Invocation due in invokes.Where(i => i.due <= Now).OrderBy(i => i.due).ThenBy(i => i.order).ToList())
             {
