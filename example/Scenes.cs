@@ -98,6 +98,7 @@ public static partial class Scenes
             Add<Outline>(Obj("line" + i, spinner.seprator));
         }
         Fill(spinner);
+        foreach (SpinnerElementContainer slot in spinner.spinnerElements) slot.ItemImage.transform.SetParent(slot.itemImageContainer.transform);
     }
 
     /// <summary>
@@ -169,6 +170,7 @@ public static partial class Scenes
         Box(Obj("Stand", go, 0, -0.6f), false, 1, 0.8f);
         Box(Obj("Sit", go, 0, -0.6f), false, 1, 0.8f).gameObject.SetActive(false);
         var face = Obj("Face", go, 0, 0.6f, "Face");
+        Add<Rigidbody2D>(face);
         Box(face, true, 0.8f, 0.8f);
         var eating = Add<PlayerEatingController>(face);
         eating.Glasses = Sprites("Glasses", 6);

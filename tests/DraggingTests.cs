@@ -20,9 +20,10 @@ public class DraggingTests
     }
 
     [Fact]
-    public void Drops_BucketAndBigBearHaveTheirOwnSounds_SceneryStays_BrushesGoBack()
+    public void Drops_BucketAndBigBearHaveTheirOwnSounds_SceneryAndFacesStay_BrushesGoBack()
     {
         Start("PlayRoom");
+        Assert.Empty(Run("drag Boy1/Face Floor"));
         Assert.Equal(new[] { "bucketSound plays bucketSound" }, Run("drag bucket Floor"));
         Assert.Equal(new[] { "SoundManager plays Ouch" }, Run("drag BigBear Floor"));
         Assert.Empty(Run("drag Enginr Boggi1"));
@@ -105,7 +106,7 @@ public class DraggingTests
     }
 
     [Fact]
-    public void ACharacterReleasedOverAChairSits_AndDraggedAwayStandsAndFreesTheSeat()
+    public void ACharacterReleasedOverAChairSits_AndLiftedByItsSittingPoseStandsAndFreesTheSeat()
     {
         Start("Kitchen");
         Run("drag Boy1 Chair");
@@ -115,7 +116,8 @@ public class DraggingTests
         Assert.Equal(-5.5f, boy.position.y);
         Assert.False(Get<BoxCollider2D>("Chair").enabled);
 
-        Run("drag Boy1 Floor");
+        Run("drag Chair Floor");
+        Assert.Equal(10.5f, boy.position.y);
         Assert.True(boy.GetChild(0).gameObject.activeSelf);
         Assert.True(Get<BoxCollider2D>("Chair").enabled);
     }

@@ -21,7 +21,7 @@ public static class Game
         Host.Reset();
         Scenes.Start();
         Run("wait 3");
-        if (room != null) Run("tap " + room + " LoadScene", "wait 0.02");
+        if (room != null) Run("tap " + room + " LoadScene");
     }
 
     /// <summary>Runs the commands; returns the lines that the game printed meanwhile.</summary>

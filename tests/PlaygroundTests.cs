@@ -55,7 +55,6 @@ public class PlaygroundTests
         Assert.StartsWith("SoundManager plays BabyLaughing", lines[0]);
         Assert.Equal("Slide", Find("Boy1").transform.parent.name);
         Assert.Contains("state CharacterBig", Show("Boy1"));
-        Find("Girl1").tag = "Character";
         Run("drag Girl1 SmallSlide");
         Assert.Contains("state CharacterSmallSlide", Show("Girl1"));
     }

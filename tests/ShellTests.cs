@@ -96,7 +96,7 @@ public class ShellTests
     {
         Start();
         PlayerPrefs.SetInt("Coins", 7);
-        Run("tap Spinner LoadScene", "wait 0.02");
+        Run("tap Spinner LoadScene");
         Assert.Equal("7", Get<Text>("HeartNumber").text);
         Assert.Null(Find("Heart(Clone)"));
     }

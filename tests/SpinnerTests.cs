@@ -17,8 +17,8 @@ public class SpinnerTests
         Assert.Equal(2, Get<PrizeWheel_Reward>("prizeWheel_Rewards2").Probability);
         Assert.Equal(Second, Get<Text>("spinnerElements0/currencyText").color);
         Assert.False(Find("spinnerElements0/itemImageContainer").activeSelf);
-        Assert.Equal("Monkey", Get<Image>("spinnerElements1/ItemImage").sprite.name);
-        Assert.Equal("LionMale_Spin", Get<Image>("spinnerElements3/ItemImage").sprite.name);
+        Assert.Equal("Monkey", Get<Image>("spinnerElements1/itemImageContainer/ItemImage").sprite.name);
+        Assert.Equal("LionMale_Spin", Get<Image>("spinnerElements3/itemImageContainer/ItemImage").sprite.name);
         Assert.False(Find("spinnerElements1/currencyText").activeSelf);
         Assert.Equal(First, Get<Image>("spinnerElements2/Background").color);
         Assert.Equal(Second, Get<Image>("spinnerElements3/Background").color);
@@ -30,8 +30,8 @@ public class SpinnerTests
         Start();
         PlayerPrefs.SetInt("LionMale_Spin", 1);
         PlayerPrefs.SetInt("Chocni", 1);
-        Run("tap Spinner LoadScene", "wait 0.02");
-        Assert.Equal("Monkey", Get<Image>("spinnerElements1/ItemImage").sprite.name);
+        Run("tap Spinner LoadScene");
+        Assert.Equal("Monkey", Get<Image>("spinnerElements1/itemImageContainer/ItemImage").sprite.name);
         Assert.Equal("30", Get<Text>("spinnerElements3/currencyText").text);
         Assert.Equal(Color.white, Get<Text>("spinnerElements3/currencyText").color);
         Assert.Equal(3, Get<PrizeWheel_Reward>("prizeWheel_Rewards3").Probability);
@@ -52,8 +52,8 @@ public class SpinnerTests
         Assert.Equal(20, PlayerPrefs.GetInt("Coins"));
         Assert.Contains("Error: Name Saved", Run("send SpinnerHandler GiveRewardOnSpinnerComplete 1"));
         Assert.Equal(1, PlayerPrefs.GetInt("Monkey"));
-        Assert.Equal("LionMale_Spin", Get<Image>("spinnerElements1/ItemImage").sprite.name);
-        Assert.Equal("Chocni", Get<Image>("spinnerElements3/ItemImage").sprite.name);
+        Assert.Equal("LionMale_Spin", Get<Image>("spinnerElements1/itemImageContainer/ItemImage").sprite.name);
+        Assert.Equal("Chocni", Get<Image>("spinnerElements3/itemImageContainer/ItemImage").sprite.name);
         Assert.Contains("Error: Something went wrong", Run("send SpinnerHandler GiveRewardOnSpinnerComplete 9"));
     }
 
@@ -61,7 +61,7 @@ public class SpinnerTests
     public void LockedSpinnerItemsAreHiddenInTheRooms_UnlockedOnesShown()
     {
         Start("Spinner");
-        Run("send SpinnerHandler GiveRewardOnSpinnerComplete 1", "tap Home HUD.HomeBtnClicked", "tap Kitchen LoadScene", "wait 0.02");
+        Run("send SpinnerHandler GiveRewardOnSpinnerComplete 1", "tap Home HUD.HomeBtnClicked", "tap Kitchen LoadScene");
         Assert.True(Find("Monkey").activeSelf);
         Assert.False(Find("LionMale_Spin").activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("UnlockAll"));

@@ -42,7 +42,7 @@ namespace UnityEngine
             Console.WriteLine(line);
         }
 
-        /// <summary>Registers the build settings' scenes, loads the first and runs its first frame.</summary>
+        /// <summary>Registers the build settings' scenes, loads and starts the first and runs its first frame.</summary>
         public static void Start(params string[] scenes)
         {
             buildScenes = scenes;
@@ -110,14 +110,7 @@ namespace UnityEngine
         public static void Frame()
         {
             frame++;
-            foreach (MonoBehaviour mb in Behaviours())
-            {
-                if (mb.awoken && !mb.started && mb.enabled && mb.gameObject.activeInHierarchy)
-                {
-                    mb.started = true;
-                    Call(mb, "Start");
-                }
-            }
+            StartScripts();
             foreach (MonoBehaviour mb in Behaviours()) if (Ready(mb)) Call(mb, "FixedUpdate");
             Physics();
             foreach (MonoBehaviour mb in Behaviours()) if (Ready(mb)) Call(mb, "Update");
@@ -165,6 +158,20 @@ namespace UnityEngine
             SceneManager.active = new Scene(scene);
             Debug.Log("Loaded scene " + scene);
             SceneManager.Loaded();
+            // A loaded scene starts before any input or message of the next frame.
+            StartScripts();
+        }
+
+        static void StartScripts()
+        {
+            foreach (MonoBehaviour mb in Behaviours())
+            {
+                if (mb.awoken && !mb.started && mb.enabled && mb.gameObject.activeInHierarchy)
+                {
+                    mb.started = true;
+                    Call(mb, "Start");
+                }
+            }
         }
 
         static void DestroyNow(GameObject go)

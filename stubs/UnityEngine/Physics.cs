@@ -57,11 +57,14 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        /// <summary>The colliders whose box holds the origin, topmost (drawn last) first.</summary>
+        /// <summary>
+        /// The colliders whose box holds the origin, topmost (drawn last) first; each hit is the
+        /// object of the collider's body, on itself or the nearest parent, else the collider's own.
+        /// </summary>
         public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance)
         {
             return Host.Colliders().Where(c => c.Holds(origin)).Reverse()
-                .Select(c => new RaycastHit2D { transform = c.transform }).ToArray();
+                .Select(c => new RaycastHit2D { transform = c.GetComponentInParent<Rigidbody2D>()?.transform ?? c.transform }).ToArray();
         }
     }
 
