@@ -107,6 +107,15 @@ public class DragAndDropCaltalia : MonoBehaviour {
               
             }
 
+            if (draggedObject.GetComponent<PlayerController>())
+            {
+                draggedObject.GetComponent<PlayerController>().inPanel = false;
+                if (IsSitOnChair)
+                {
+                    draggedObject.GetComponent<PlayerController>().ChairColliderOn();
+                }
+            }
+
             if (draggedObject.tag == "MatRoller")
             {
                 if (draggedObject.name == "Red")

@@ -52,10 +52,7 @@ public class PlayerEatingController : MonoBehaviour
                 // The food's own animator runs only while it overlaps the mouth; OnTriggerExit2D
                 // turns it off again.
                 other.GetComponent<Animator>().enabled = true;
-                // StopCoroutine is given a fresh enumerator here, which matches no running
-                // instance, so an earlier EatingAnim can still be running when the next one
-                // starts.
-                StopCoroutine(EatingAnim());
+                StopCoroutine("EatingAnim");
                 StartCoroutine("EatingAnim");
             }
 
@@ -103,7 +100,7 @@ public class PlayerEatingController : MonoBehaviour
             {
 
                 other.GetComponent<Animator>().enabled = false;
-                StopCoroutine(EatingAnim());
+                StopCoroutine("EatingAnim");
                 StandLips.sprite = Normal;
                 SitLips.sprite = Normal;
                 SoundManager.Instance.StopSound();

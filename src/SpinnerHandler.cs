@@ -262,6 +262,7 @@ public class SpinnerHandler : MonoBehaviour
                 spinerItems[j].isOccupied = true;
                 spinnerElements[i].currencyText.text = spinerItems[j].currencyAmount + "";
                 spinnerElements[i].currencyText.color = Color.white;
+                spinnerElements[i].currencyText.gameObject.SetActive(true);
                 spinnerElements[i].itemImageContainer.SetActive(false);
                 prizeWheel_Rewards[i].Probability = spinerItems[j].probability;
                 break;

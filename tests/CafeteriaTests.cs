@@ -17,7 +17,7 @@ public class CafeteriaTests
     }
 
     [Fact]
-    public void CafeteriaCharacters_ThreeAndFivePartFood_Glasses_ItemsWithTheirSounds_Chairs_AndBackToARow()
+    public void CafeteriaCharacters_ThreeAndFivePartFood_Glasses_ItemsWithTheirSounds_ChairsLeftAgain_AndBackToARowAndOut()
     {
         Start("Cafeteria");
         Run("drag Sandwich Boy1", "drag Pizza Boy1");
@@ -37,11 +37,16 @@ public class CafeteriaTests
         Run("drag Boy1 Chair");
         Assert.True(Find("Boy1/Sit").activeSelf);
         Assert.Equal(-5.3f, Find("Boy1").transform.position.y, 3);
+        Run("drag Boy1 Floor");
+        Assert.True(Get<BoxCollider2D>("Chair").enabled);
+        Assert.True(Find("Boy1/Stand").activeSelf);
 
         Run("tap Icon Characters.OpenSelectingOfCheracters", "wait 1", "tap ParentsBtn Characters.ParentPanelActivate", "wait 3", "drag Boy1 ParentsArea");
         Assert.True(Get<PlayerController>("Boy1").inPanel);
         Assert.Equal(36, Find("Boy1").transform.localPosition.y);
         Assert.True(Find("Boy1/Stand").activeSelf);
+        Run("drag Boy1 Floor", "drag Burger Boy1");
+        Assert.Contains("state Eatable2Parts", Show("Burger"));
     }
 
     [Fact]

@@ -167,7 +167,7 @@ public class DraggingTests
     }
 
     [Fact]
-    public void FoodDraggedToAFaceIsChewedWithItsSound_AndStopsWhenTakenAway()
+    public void FoodDraggedToAFaceIsChewedWithItsSound_AndTakenAwayEarlyStopsChewing()
     {
         Start("Kitchen");
         Assert.Contains("SoundManager plays Eat", Run("drag Cookie Boy1/Face"));
@@ -175,7 +175,8 @@ public class DraggingTests
         Assert.Equal("Eating", Get<Image>("Boy1/Face/StandLips").sprite.name);
         Run("wait 1");
         Assert.Equal("Normal", Get<Image>("Boy1/Face/StandLips").sprite.name);
-        Run("drag Cookie Floor");
+        Run("drag Cookie Floor", "drag Cookie Boy1/Face");
+        Assert.DoesNotContain("SoundManager plays Eat", Run("drag Cookie Floor", "wait 1"));
         Assert.False(Get<Animator>("Cookie").enabled);
     }
 

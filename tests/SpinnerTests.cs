@@ -45,7 +45,7 @@ public class SpinnerTests
     }
 
     [Fact]
-    public void TheWheelsStop_GivesCoins_UnlocksAnItemAndReloads_OrLogsAnErrorForAnEmptySlot()
+    public void TheWheelsStop_GivesCoins_UnlocksAnItemAndReloads_ShowingCoinsWhereNoItemIsLeft_OrLogsAnErrorForAnEmptySlot()
     {
         Start("Spinner");
         Run("send SpinnerHandler GiveRewardOnSpinnerComplete 2");
@@ -54,6 +54,9 @@ public class SpinnerTests
         Assert.Equal(1, PlayerPrefs.GetInt("Monkey"));
         Assert.Equal("LionMale_Spin", Get<Image>("spinnerElements1/itemImageContainer/ItemImage").sprite.name);
         Assert.Equal("Chocni", Get<Image>("spinnerElements3/itemImageContainer/ItemImage").sprite.name);
+        Run("send SpinnerHandler GiveRewardOnSpinnerComplete 1");
+        Assert.True(Find("spinnerElements3/currencyText").activeSelf);
+        Assert.Equal("30", Get<Text>("spinnerElements3/currencyText").text);
         Assert.Contains("Error: Something went wrong", Run("send SpinnerHandler GiveRewardOnSpinnerComplete 9"));
     }
 

@@ -341,6 +341,7 @@ namespace UnityEngine
             internal readonly MonoBehaviour owner;
             internal readonly IEnumerator steps;
             internal long due;
+            internal string name;
 
             internal Routine(MonoBehaviour owner, IEnumerator steps)
             {

@@ -255,7 +255,8 @@ namespace UnityEngine
 
         public void StartCoroutine(string methodName, object value)
         {
-            StartCoroutine((IEnumerator)Host.Call(this, methodName, value == null ? new object[0] : new[] { value }));
+            var routine = (IEnumerator)Host.Call(this, methodName, value == null ? new object[0] : new[] { value });
+            if (routine != null) Host.Resume(new Host.Routine(this, routine) { name = methodName });
         }
 
         /// <summary>Runs to the first yield at once.</summary>
@@ -268,6 +269,12 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine)
         {
             Host.routines.RemoveAll(r => r.steps == routine);
+        }
+
+        /// <summary>Stops the coroutines of this script that were started by this name.</summary>
+        public void StopCoroutine(string methodName)
+        {
+            Host.routines.RemoveAll(r => r.owner == this && r.name == methodName);
         }
 
         public static void print(object message) { Debug.Log(message); }
