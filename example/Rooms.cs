@@ -148,7 +148,7 @@ public static partial class Scenes
         Fill(ground);
         Item("Ball", -12, "Player");
         Item("Leaf1", -10, "Leave");
-        foreach (string character in new[] { "Boy1", "Girl1", "Baby1" }) Commands.Find(character).tag = "Character";
+        foreach (string character in new[] { "Boy1", "Girl1", "Baby1" }) GameObject.Find(character).tag = "Character";
     }
 
     static void SleepingRoom()

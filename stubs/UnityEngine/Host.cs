@@ -340,13 +340,15 @@ namespace UnityEngine
         {
             internal readonly MonoBehaviour owner;
             internal readonly IEnumerator steps;
+            /// <summary>The method it was started by name from, else null.</summary>
+            internal readonly string name;
             internal long due;
-            internal string name;
 
-            internal Routine(MonoBehaviour owner, IEnumerator steps)
+            internal Routine(MonoBehaviour owner, IEnumerator steps, string name = null)
             {
                 this.owner = owner;
                 this.steps = steps;
+                this.name = name;
             }
         }
 

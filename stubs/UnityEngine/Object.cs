@@ -256,7 +256,7 @@ namespace UnityEngine
         public void StartCoroutine(string methodName, object value)
         {
             var routine = (IEnumerator)Host.Call(this, methodName, value == null ? new object[0] : new[] { value });
-            if (routine != null) Host.Resume(new Host.Routine(this, routine) { name = methodName });
+            if (routine != null) Host.Resume(new Host.Routine(this, routine, methodName));
         }
 
         /// <summary>Runs to the first yield at once.</summary>
