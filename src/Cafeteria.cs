@@ -156,8 +156,9 @@ public class Cafeteria : MonoBehaviour
             {
                 JuicerSound.Play();
                 JuicerBtn.SetInteger("Click", 1);
-                // Started by name; a second start while one is still in its wait would run two
-                // loops and advance the juice index twice.
+                // Started by name, so a loop still in its wait from an earlier start is stopped
+                // first and the juice index advances once.
+                StopCoroutine("JuiceRotate");
                 StartCoroutine("JuiceRotate");
             }
             else

@@ -119,7 +119,7 @@ public void ParentPanelActivate(){
 		"oncomplete",string.Empty,"oncompletetarget",gameObject));
 
 		ChildPanel.transform.position=new Vector3(ChildPanel.transform.position.x,-7.2f,ChildPanel.transform.position.z);
-		AdultPanel.transform.position=new Vector3(AdultPanel.transform.position.x,-4.6f,AdultPanel.transform.position.z);
+		AdultPanel.transform.position=new Vector3(AdultPanel.transform.position.x,-8.2f,AdultPanel.transform.position.z);
 
 }
 

@@ -304,7 +304,8 @@ public class Kitchen : MonoBehaviour
                 _Stop = false;
                 WaterFromTap.enabled = true;
                 WaterFromTap.GetComponent<AudioSource>().Play();
-                StartCoroutine(WaterFallStart());
+                StopCoroutine("WaterFallStart");
+                StartCoroutine("WaterFallStart");
             }
             else if (_IsOn == 2)
             {
@@ -312,7 +313,8 @@ public class Kitchen : MonoBehaviour
                 _Stop = true;
                 WaterFromTap.enabled = false;
                 WaterFromTap.GetComponent<AudioSource>().Stop();
-                StartCoroutine(WaterFallStart());
+                StopCoroutine("WaterFallStart");
+                StartCoroutine("WaterFallStart");
             }
 
 
@@ -344,8 +346,8 @@ public class Kitchen : MonoBehaviour
 
         }
 
-        // Reverses the fade. Turning on while a fade-out runs starts a second coroutine; both read
-        // the shared alpha value.
+        // Reverses the fade. Each tap stops the running fade before starting its own, so only one
+        // changes the shared alpha value.
         while (_Stop && SinkWater.color.a > 0)
         {
             waterLayerColor -= 0.1f;

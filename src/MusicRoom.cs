@@ -240,10 +240,10 @@ public class MusicRoom : MonoBehaviour
 
         int temp1;
 
-        // The int overload excludes the upper bound, so temp1 is 0 or 1.
-        temp1 = Random.Range(0, 2);
+        // The int overload excludes the upper bound, so temp1 is 0, 1 or 2.
+        temp1 = Random.Range(0, 3);
 
-        // Maps a brush colour to a character index; colours 4 and 6 pick between options at
+        // Maps a brush colour to a character index; colours 4 and 6 pick one of three at
         // random. Any other colour keeps the previous _CharIndex.
         switch (ColorNumber)
         {

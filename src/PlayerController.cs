@@ -75,7 +75,7 @@ public class PlayerController : MonoBehaviour {
             // Food is eaten only while it is still being dragged onto the character. The dragged
             // object's tag must also match this collider's tag, so a food item that merely brushes
             // past while another item is held is ignored.
-            if (TmpDrag.draggedObject != this.gameObject && TmpDrag.draggedObject.gameObject.tag == "Eatable2Parts" && inPanel==false)
+            if (TmpDrag.draggedObject != null && TmpDrag.draggedObject != this.gameObject && TmpDrag.draggedObject.gameObject.tag == "Eatable2Parts" && inPanel==false)
             {
                 // Turning the collider off first stops the item from triggering a second bite on
                 // the next contact while its animation plays.
@@ -101,7 +101,7 @@ public class PlayerController : MonoBehaviour {
         // Same flow as the two-part food, driven by the "Eatable3Parts" clip and tag.
         if (other.tag == "Eatable3Parts")
         {
-            if (TmpDrag.draggedObject != this.gameObject && inPanel == false && TmpDrag.draggedObject.gameObject.tag == "Eatable3Parts")
+            if (TmpDrag.draggedObject != null && TmpDrag.draggedObject != this.gameObject && inPanel == false && TmpDrag.draggedObject.gameObject.tag == "Eatable3Parts")
             {
                 if (other.GetComponent<BoxCollider2D>())
                 {
@@ -121,7 +121,7 @@ public class PlayerController : MonoBehaviour {
         // Same flow as the two-part food, driven by the "Eatable5Parts" clip and tag.
         if (other.tag == "Eatable5Parts")
         {
-            if (TmpDrag.draggedObject != this.gameObject && inPanel == false && TmpDrag.draggedObject.gameObject.tag == "Eatable5Parts")
+            if (TmpDrag.draggedObject != null && TmpDrag.draggedObject != this.gameObject && inPanel == false && TmpDrag.draggedObject.gameObject.tag == "Eatable5Parts")
             {
                 if (other.GetComponent<BoxCollider2D>())
                 {
@@ -764,9 +764,8 @@ public class PlayerController : MonoBehaviour {
                 StandPicker.SetNativeSize();
                 break;
             case "Ticket":
-                SoundManager.Instance.PlayObjectsSounds(15);
-                SitPicker.sprite = PickAbleItems[21];
-                StandPicker.sprite = PickAbleItems[21];
+                SitPicker.sprite = PickAbleItems[3];
+                StandPicker.sprite = PickAbleItems[3];
                 SitPicker.enabled = true;
                 StandPicker.enabled = true;
                 SitPicker.SetNativeSize();

@@ -94,8 +94,8 @@ public class PlayerEatingController : MonoBehaviour
         try
         {
             // Leaving with food stops the chewing, puts both lips back to Normal and stops the
-            // eating sound.
-            if (other.tag == "CanEat" && TmpDrag.draggedObject != gameObject && TmpDrag.draggedObject.gameObject.tag == "CanEat" &&
+            // eating sound, also when released food falls out with nothing dragged.
+            if (other.tag == "CanEat" && TmpDrag.draggedObject != gameObject && (TmpDrag.draggedObject == null || TmpDrag.draggedObject.gameObject.tag == "CanEat") &&
                 (!GetComponentInParent<PlayerSittingController>().inPanel))
             {
 

@@ -95,12 +95,17 @@ public class Playground : MonoBehaviour
 
                     break;
             }
-            // Resizing uses Pot1.Length for all three arrays, so Pot2 and Pot3 need at least as
-            // many images; otherwise the catch only logs the error.
+            // Each pot's images are resized over its own length.
             for (int i = 0; i < Pot1.Length; i++)
             {
                 Pot1[i].SetNativeSize();
+            }
+            for (int i = 0; i < Pot2.Length; i++)
+            {
                 Pot2[i].SetNativeSize();
+            }
+            for (int i = 0; i < Pot3.Length; i++)
+            {
                 Pot3[i].SetNativeSize();
             }
         }

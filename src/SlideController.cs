@@ -71,7 +71,6 @@ public class SlideController : MonoBehaviour
     /// </summary>
     void EnableBallCollider()
     {
-        Generated = new GameObject();
         Generated = TempBall;
         // Destroy is deferred to the end of the frame, so the Instantiate below still copies the
         // item. The copy is placed in the drag parent with its image and collider on again.
@@ -79,6 +78,7 @@ public class SlideController : MonoBehaviour
         GameObject go = new GameObject();
         if (Generated != null)
         {
+             Destroy(go);
              go = Instantiate(Generated, DragAndDropCaltalia.Instance.ItemParent.transform);
             go.name = Name;
             go.GetComponent<Image>().enabled = true;

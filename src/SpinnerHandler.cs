@@ -216,6 +216,7 @@ public class SpinnerHandler : MonoBehaviour
                             spinerItems[j].isOccupied = true;
                             spinnerElements[i].currencyText.gameObject.SetActive(false);
                             spinnerElements[i].ItemImage.sprite = spinerItems[j].spinnerObjectSprite;
+                            prizeWheel_Rewards[i].Probability = spinerItems[j].probability;
                             found = true;
                             break;
                         }

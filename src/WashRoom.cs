@@ -140,9 +140,8 @@ public class WashRoom : MonoBehaviour
             if (WaterFlow)
             {
                 WaterFlow = false;
-                // The while loop in WaterFlowAnimation exits on its own once WaterFlow is false,
-                // at its next check after a wait.
-                StopCoroutine(WaterFlowAnimation());
+                // Stopped by name, so a quick turn back on does not run a second loop beside it.
+                StopCoroutine("WaterFlowAnimation");
                 TapWater.enabled = false;
                 TapWater2.enabled = false;
                 Partical.SetActive(false);
@@ -151,7 +150,7 @@ public class WashRoom : MonoBehaviour
             else
             {
                 WaterFlow = true;
-                StartCoroutine(WaterFlowAnimation());
+                StartCoroutine("WaterFlowAnimation");
                 TapWater.enabled = true;
                 TapWater2.enabled = true;
                 Partical.SetActive(true);

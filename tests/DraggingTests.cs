@@ -178,6 +178,12 @@ public class DraggingTests
         Run("drag Cookie Floor", "drag Cookie Boy1/Face");
         Assert.DoesNotContain("SoundManager plays Eat", Run("drag Cookie Floor", "wait 1"));
         Assert.False(Get<Animator>("Cookie").enabled);
+
+        Run("drag Cookie Boy1/Face");
+        // Released in the mouth, the cookie falls out of it (the stand-in moves nothing by gravity).
+        Find("Cookie").transform.position = Find("Floor").transform.position;
+        Run("wait 0.02");
+        Assert.False(Get<Animator>("Cookie").enabled);
     }
 
     [Fact]

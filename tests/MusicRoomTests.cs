@@ -43,14 +43,14 @@ public class MusicRoomTests
     }
 
     [Fact]
-    public void BrushColours_FourAndSixPickOneOfTwoCharacters_AnOtherColourKeepsTheLastOne()
+    public void BrushColours_FourAndSixPickOneOfThreeCharacters_AnOtherColourKeepsTheLastOne()
     {
         Start("MusicRoom");
         Run("tap MusicRoom ChangeBrushColor 4 1");
-        Assert.Contains(Get<Image>("orignalChar").sprite.name, new[] { "Characters10", "Characters8" });
+        Assert.Contains(Get<Image>("orignalChar").sprite.name, new[] { "Characters10", "Characters8", "Characters4" });
         Assert.Equal("burshTip4", Get<Image>("OrignalTip").sprite.name);
         Run("tap MusicRoom ChangeBrushColor 6 1");
-        Assert.Contains(Get<Image>("orignalChar").sprite.name, new[] { "Characters11", "Characters12" });
+        Assert.Contains(Get<Image>("orignalChar").sprite.name, new[] { "Characters11", "Characters12", "Characters13" });
         string last = Get<Image>("orignalChar").sprite.name;
         Run("tap MusicRoom ChangeBrushColor 7 3", "tap MusicRoom ChangeBrushColor 0 1", "tap MusicRoom ChangeBrushColor 7 1");
         Assert.Equal("Characters1", Get<Image>("orignalChar").sprite.name);

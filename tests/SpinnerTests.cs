@@ -18,6 +18,7 @@ public class SpinnerTests
         Assert.Equal(Second, Get<Text>("spinnerElements0/currencyText").color);
         Assert.False(Find("spinnerElements0/itemImageContainer").activeSelf);
         Assert.Equal("Monkey", Get<Image>("spinnerElements1/itemImageContainer/ItemImage").sprite.name);
+        Assert.Equal(1, Get<PrizeWheel_Reward>("prizeWheel_Rewards1").Probability);
         Assert.Equal("LionMale_Spin", Get<Image>("spinnerElements3/itemImageContainer/ItemImage").sprite.name);
         Assert.False(Find("spinnerElements1/currencyText").activeSelf);
         Assert.Equal(First, Get<Image>("spinnerElements2/Background").color);
