@@ -7,17 +7,17 @@ using UnityEngine.UI;
 /// </summary>
 public class PlayRoom : MonoBehaviour {
 
-    public UnityEngine.Sprite[] Stairs;
-    public UnityEngine.UI.Image Stair;
+    public Sprite[] Stairs;
+    public Image Stair;
 
-    public UnityEngine.Sprite[] Carpets;
-    public UnityEngine.UI.Image Carpet;
+    public Sprite[] Carpets;
+    public Image Carpet;
 
-    public UnityEngine.Sprite[] Screens;
-    public UnityEngine.UI.Image Tv;
+    public Sprite[] Screens;
+    public Image Tv;
 
-    public UnityEngine.Sprite[] Plants;
-    public UnityEngine.UI.Image Flower;
+    public Sprite[] Plants;
+    public Image Flower;
 
     public GameObject DoorOpen;
     public GameObject DoorClose;

@@ -26,7 +26,7 @@ public class PracticePainting : MonoBehaviour {
 	{
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		position = new Vector3(ray.origin.x,ray.origin.y,0);
-		objects.Add(Instantiate(Prefab , position , transform.rotation ,PrefabsParent) as GameObject);
+		objects.Add(Instantiate(Prefab , position , transform.rotation ,PrefabsParent));
 
 		// Keeps at most 100 stamps by destroying the oldest.
 		if(objects.Count > 100){

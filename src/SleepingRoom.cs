@@ -8,16 +8,16 @@ public class SleepingRoom : MonoBehaviour
 {
     public GameObject DoorOpen;
     public GameObject DoorClose;
-    public UnityEngine.Sprite[] Carpets;
-    public UnityEngine.UI.Image Carpet;
-    public UnityEngine.Sprite[] Screens;
-    public UnityEngine.UI.Image Tv;
-    public UnityEngine.Animation Horse;
+    public Sprite[] Carpets;
+    public Image Carpet;
+    public Sprite[] Screens;
+    public Image Tv;
+    public Animation Horse;
     public Animation Toy1; 
     public Animation Toy2; 
     public Animation Toy3;
-    public UnityEngine.Animation Bed1; 
-    public UnityEngine.Animation Bed2;
+    public Animation Bed1; 
+    public Animation Bed2;
     public GameObject[] Ghadday;
     [Header("Cabinet Door")]
     public GameObject leftOpen;
@@ -26,12 +26,12 @@ public class SleepingRoom : MonoBehaviour
     public GameObject RightOpen;
     public Transform ItemParent;
     [Header("Lamps")]
-    public UnityEngine.UI.Image Lamp1Off; 
-    public UnityEngine.UI.Image Lamp2Off; 
-    public UnityEngine.UI.Image Lamp3Off; 
-    public UnityEngine.UI.Image Lamp1ON; 
-    public UnityEngine.UI.Image Lamp2ON; 
-    public UnityEngine.UI.Image Lamp3ON;
+    public Image Lamp1Off; 
+    public Image Lamp2Off; 
+    public Image Lamp3Off; 
+    public Image Lamp1ON; 
+    public Image Lamp2ON; 
+    public Image Lamp3ON;
 
     public static SleepingRoom _instance;
 

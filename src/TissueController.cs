@@ -26,7 +26,7 @@ public class TissueController : MonoBehaviour
     {
         if (count <5)
         {
-            _tempTissue = Instantiate(TissuePrefab, TissueMask) as GameObject;
+            _tempTissue = Instantiate(TissuePrefab, TissueMask);
             // Places the new tissue at a fixed offset inside the mask parent.
             _tempTissue.transform.localPosition = new Vector3(0, -118, 0);
             GetComponent<AudioSource>().Play();

@@ -397,7 +397,7 @@ public class WashRoom : MonoBehaviour
             SoundManager.Instance.PlayObjectsSounds(24);
             if (Count < 5)
             {
-                _tempPaper = Instantiate(ToiletPaperPrefabs, ToiletPaperPosition) as GameObject;
+                _tempPaper = Instantiate(ToiletPaperPrefabs, ToiletPaperPosition);
                 _tempPaper.transform.localPosition = Vector3.zero;
                 Count++;
             }
