@@ -11,7 +11,7 @@ public class DragAndDropCaltalia : MonoBehaviour {
     public GameObject draggedObject;
     private Vector2 touchOffset;
     public GameObject ItemParent;
-    GameObject temp;
+    GameObject previousParent;
     public AudioSource dropSound;
     public AudioSource bucketSound;
     public ScrollRect CurrentScroll;
@@ -182,8 +182,8 @@ public class DragAndDropCaltalia : MonoBehaviour {
 
                     if (draggedObject.transform.parent.gameObject != null)
                     {
-                        // The previous parent is remembered in temp but not restored on drop.
-                        temp = draggedObject.transform.parent.gameObject;
+                        // The previous parent is remembered but not restored on drop.
+                        previousParent = draggedObject.transform.parent.gameObject;
                     }
 
 

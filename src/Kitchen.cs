@@ -77,13 +77,13 @@ public class Kitchen : MonoBehaviour
 
     // For Cabinet Door OPEN / CLOSE
     // Used In Editor
-    public void DoorClicked(int _temp)
+    public void DoorClicked(int _door)
     {
         try
         {
             SoundManager.Instance.PlayObjectsSounds(16);
             // 1 is the left cabinet, 2 the right; other values only play the sound.
-            switch (_temp)
+            switch (_door)
             {
                 case 1:
 

@@ -45,13 +45,13 @@ public class MusicRoom : MonoBehaviour
     /// <summary>
     /// 1 toggles the left door, 2 the right; other values only play the sound.
     /// </summary>
-    public void DoorClicked(int _temp)
+    public void DoorClicked(int _door)
     {
         try
         {
             SoundManager.Instance.PlayObjectsSounds(16);
 
-            switch (_temp)
+            switch (_door)
             {
 
                 case 1:
@@ -207,12 +207,12 @@ public class MusicRoom : MonoBehaviour
         }
     }
 
-    public void MusicItemsClicked(int _abc)
+    public void MusicItemsClicked(int _instrument)
     {
         try
         {
-            // _abc is a 0-based index into MusicInstrument.
-            MusicInstrument[_abc].Play();
+            // _instrument is a 0-based index into MusicInstrument.
+            MusicInstrument[_instrument].Play();
         }
         catch (System.Exception ex)
         {
@@ -220,16 +220,16 @@ public class MusicRoom : MonoBehaviour
         }
     }
 
-    public void ChangeBrushColor(int ColorNumber, int temp_bush)
+    public void ChangeBrushColor(int ColorNumber, int BrushNumber)
     {
-        // temp_bush picks which tip to recolour: 1 or 2. Any other value leaves both tips
+        // BrushNumber picks which tip to recolour: 1 or 2. Any other value leaves both tips
         // unchanged, but both are still resized.
-        if (temp_bush == 1)
+        if (BrushNumber == 1)
         {
 
             OrignalTip.sprite = burshTip[ColorNumber];
         }
-        else if (temp_bush == 2)
+        else if (BrushNumber == 2)
         {
 
             OrignalTip2.sprite = burshTip[ColorNumber];
@@ -238,10 +238,10 @@ public class MusicRoom : MonoBehaviour
         OrignalTip.SetNativeSize();
         OrignalTip2.SetNativeSize();
 
-        int temp1;
+        int randomChar;
 
-        // The int overload excludes the upper bound, so temp1 is 0, 1 or 2.
-        temp1 = Random.Range(0, 3);
+        // The int overload excludes the upper bound, so randomChar is 0, 1 or 2.
+        randomChar = Random.Range(0, 3);
 
         // Maps a brush colour to a character index; colours 4 and 6 pick one of three at
         // random. Any other colour keeps the previous _CharIndex.
@@ -262,15 +262,15 @@ public class MusicRoom : MonoBehaviour
                 break;
             case 4:
 
-                if (temp1 == 0)
+                if (randomChar == 0)
                 {
                     _CharIndex = 10;
                 }
-                else if (temp1 == 1)
+                else if (randomChar == 1)
                 {
                     _CharIndex = 8;
                 }
-                else if (temp1 == 2)
+                else if (randomChar == 2)
                 {
                     _CharIndex = 4;
                 }
@@ -281,15 +281,15 @@ public class MusicRoom : MonoBehaviour
                 break;
             case 6:
 
-                if (temp1 == 0)
+                if (randomChar == 0)
                 {
                     _CharIndex = 11;
                 }
-                else if (temp1 == 1)
+                else if (randomChar == 1)
                 {
                     _CharIndex = 12;
                 }
-                else if (temp1 == 2)
+                else if (randomChar == 2)
                 {
                     _CharIndex = 13;
                 }

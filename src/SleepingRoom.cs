@@ -266,10 +266,10 @@ public class SleepingRoom : MonoBehaviour
     /// 1 is the left door and 2 the right. Colliders for items inside follow the door, so items can
     /// be picked up only while it is open.
     /// </summary>
-    public void CabinetDoorClicked(int _temp) {
+    public void CabinetDoorClicked(int _door) {
         try {
             SoundManager.Instance.PlayObjectsSounds(16);
-            switch (_temp) {
+            switch (_door) {
                 case 1:
                     if (leftOpen.activeInHierarchy) {
                         leftOpen.SetActive(false);

@@ -35,16 +35,16 @@ public class UiController : MonoBehaviour
         int _tempPos3= Random.Range(4, 6);
         int _tempPos4= Random.Range(6, 8);
         int _tempPos5= Random.Range(8, 10);
-        GameObject _temp1= Instantiate(heartPrefab, HearthPositions[_tempPos1]);
-        _temp1.transform.localPosition = Vector3.zero;
-        GameObject _temp2 = Instantiate(heartPrefab, HearthPositions[_tempPos2]);
-        _temp2.transform.localPosition = Vector3.zero;
-        GameObject _temp3 = Instantiate(heartPrefab, HearthPositions[_tempPos3]);
-        _temp3.transform.localPosition = Vector3.zero;
-        GameObject _temp4 = Instantiate(heartPrefab, HearthPositions[_tempPos4]);
-        _temp4.transform.localPosition = Vector3.zero;
-        GameObject _temp5 = Instantiate(heartPrefab, HearthPositions[_tempPos5]);
-        _temp5.transform.localPosition = Vector3.zero;
+        GameObject _heart1= Instantiate(heartPrefab, HearthPositions[_tempPos1]);
+        _heart1.transform.localPosition = Vector3.zero;
+        GameObject _heart2 = Instantiate(heartPrefab, HearthPositions[_tempPos2]);
+        _heart2.transform.localPosition = Vector3.zero;
+        GameObject _heart3 = Instantiate(heartPrefab, HearthPositions[_tempPos3]);
+        _heart3.transform.localPosition = Vector3.zero;
+        GameObject _heart4 = Instantiate(heartPrefab, HearthPositions[_tempPos4]);
+        _heart4.transform.localPosition = Vector3.zero;
+        GameObject _heart5 = Instantiate(heartPrefab, HearthPositions[_tempPos5]);
+        _heart5.transform.localPosition = Vector3.zero;
     }
     // Update is called once per frame
     void Update()
